@@ -25,9 +25,9 @@ namespace HttpRequester
             }
             response = responseBuilder.ToString();
             DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof(T));
-            // All backslashes are removed, then each &quot; becomes an escaped quote, so a body
-            // such as "{&quot;a&quot;:1}" becomes {\"a\":1}.
-            response = response.Replace("\\", "").Replace("&quot;", "\\\"");
+            // All backslashes are removed, then each &quot; becomes a plain quote, so a body
+            // such as "{&quot;a&quot;:1}" becomes {"a":1}.
+            response = response.Replace("\\", "").Replace("&quot;", "\"");
             // An empty body throws here because index 0 does not exist.
             if (response[0] == '"')
             {

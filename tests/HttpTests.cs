@@ -26,6 +26,7 @@ namespace HttpRequester.Tests
         [InlineData("[\"a\",\"b\"]")]
         [InlineData("\"[\\\"a\\\",\\\"b\\\"]\"")]
         [InlineData("[\"a\",\"b\"]\n\nignored")]
+        [InlineData("\"[&quot;a&quot;,&quot;b&quot;]\"")]
         public void GetDeserializesTheUnwrappedBody(string body)
         {
             Assert.Equal(new[] { "a", "b" }, HttpJson.Get<string[]>(Server.Serve(body)));
