@@ -13,7 +13,8 @@ namespace HttpRequester
         public static T Get<T>(string request)
         {
             var response = string.Empty;
-            StreamReader receiveStream = new StreamReader(WebRequest.Create(request).GetResponse().GetResponseStream());
+            using WebResponse webResponse = WebRequest.Create(request).GetResponse();
+            using StreamReader receiveStream = new StreamReader(webResponse.GetResponseStream());
             StringBuilder responseBuilder = new StringBuilder();
             string oneLine;
             // Reading stops at the first empty line, so body text after a blank line is dropped.
@@ -28,8 +29,8 @@ namespace HttpRequester
             // All backslashes are removed, then each &quot; becomes a plain quote, so a body
             // such as "{&quot;a&quot;:1}" becomes {"a":1}.
             response = response.Replace("\\", "").Replace("&quot;", "\"");
-            // An empty body throws here because index 0 does not exist.
-            if (response[0] == '"')
+            // An empty body is left to the serializer, which rejects it.
+            if (response.Length > 0 && response[0] == '"')
             {
                 response = response.Substring(1, response.Length - 2);
             }

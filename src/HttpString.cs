@@ -16,7 +16,8 @@ namespace HttpRequester
             {
                 System.Net.WebRequest req = System.Net.WebRequest.Create(request);
 
-                StreamReader receiveStream = new StreamReader(req.GetResponse().GetResponseStream());
+                using WebResponse webResponse = req.GetResponse();
+                using StreamReader receiveStream = new StreamReader(webResponse.GetResponseStream());
                 string oneLine = "";
                 StringBuilder responseBuilder = new StringBuilder();
                 // Empty lines are kept; only end of stream stops reading, and line breaks are not
