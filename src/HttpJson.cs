@@ -19,7 +19,7 @@ namespace HttpRequester
             string oneLine;
             // Reading stops at the first empty line, so body text after a blank line is dropped.
             oneLine = receiveStream.ReadLine();
-            while (IsNotEmpy(oneLine))
+            while (IsNotEmpty(oneLine))
             {
                 responseBuilder.Append(oneLine);
                 oneLine = receiveStream.ReadLine();
@@ -38,7 +38,7 @@ namespace HttpRequester
             return (T)jsonSerializer.ReadObject(stream);
         }
 
-        private static bool IsNotEmpy(string line)
+        private static bool IsNotEmpty(string line)
         {
             if (line == null)
             {
